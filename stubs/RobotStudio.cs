@@ -24,7 +24,7 @@ namespace ABB.Robotics.RobotStudio
 
         public static void AddMessage(LogMessage message)
         {
-            Console.WriteLine(message.Text);
+            AddMessage(message.Text);
         }
     }
 }
