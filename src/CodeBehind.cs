@@ -54,14 +54,13 @@ namespace SegmentCalculator
                     // Each panel needs a post on both ends and neighbours share one, so n walls
                     // take n + 1 posts.
                     component.Properties["pole900_count"].Value = wallCount + 1;
-                    // Converts metres to millimetres for the log, e.g. 3.4 becomes 3400.
-                    string s = Convert.ToString(actualLength*1000);
                     if (actualLength > 0)
                     {
 
                         
 
-                        Logger.AddMessage(new LogMessage(" fence created with lengthsss: " + s));
+                        // Converts metres to millimetres for the log, e.g. 3.4 becomes 3400.
+                        Logger.AddMessage(new LogMessage(" fence created with lengthsss: " + Convert.ToString(actualLength*1000)));
 
                     }
 
